@@ -28,6 +28,10 @@ namespace ConsoleApp4.Tests
         {
             Assert.Equal(new[] { "Липецк" }, Play("Орёл"));
             Assert.Equal(new[] { "Липецк" }, Play("Ярославль"));
+            var abakan = Play("Абакан")[0];
+            Assert.StartsWith("Н", abakan);
+            Assert.NotEqual("Нет такого города!", abakan);
+            Assert.StartsWith("К", Play("Черкесск")[0]);
         }
 
         [Fact]
