@@ -39,11 +39,18 @@ namespace ConsoleApp4
                 "Южно-Сахалинск", "Южно-Курильск",
                 "Ялта", "Якутск", "Ярославль"};
 
-            Console.Write("Введите город: ");
-            string CityName = Console.ReadLine();
-            // The first city has no letter to match yet, so it skips the chain check.
-            string NameOfCity = func(CityName, ref Variables);
-            Console.WriteLine(NameOfCity);
+            string CityName;
+            string NameOfCity;
+            do
+            {
+                Console.Write("Введите город: ");
+                CityName = Console.ReadLine();
+                // The first city has no letter to match yet, so it skips the chain check.
+                // A name not in the list is no answer to go on from: the first city is asked again.
+                NameOfCity = func(CityName, ref Variables);
+                Console.WriteLine(NameOfCity);
+            }
+            while (CityName != null && !Variables.cities.Contains(CityName));
 
             while (true)
             {
@@ -56,8 +63,10 @@ namespace ConsoleApp4
                 if (CityName.Length > 0 && (Convert.ToChar(CityName.ToLower()[0]) == NameOfCity[NameOfCity.Length-1]) && (CityName != NameOfCity))
                 {
                    
-                        NameOfCity = func(CityName, ref Variables);
-                        Console.WriteLine(NameOfCity);
+                        // A name not in the list gets the message, and the chain goes on from the last answer.
+                        string Answer = func(CityName, ref Variables);
+                        Console.WriteLine(Answer);
+                        if (Variables.cities.Contains(CityName)) NameOfCity = Answer;
                 }
 
                 else if(CityName.Length > 0 && Convert.ToChar(NameOfCity[NameOfCity.Length - 1]) == '\u044c' && Convert.ToChar(CityName.ToLower()[0]) == NameOfCity[NameOfCity.Length - 2] && CityName != NameOfCity)
@@ -65,8 +74,9 @@ namespace ConsoleApp4
                     
                         // This branch handles an answer ending in 'ь': the player must start with
                         // the letter before the soft sign.
-                        NameOfCity = func(CityName, ref Variables);
-                        Console.WriteLine(NameOfCity);
+                        string Answer = func(CityName, ref Variables);
+                        Console.WriteLine(Answer);
+                        if (Variables.cities.Contains(CityName)) NameOfCity = Answer;
                 }
 
                
@@ -111,6 +121,9 @@ namespace ConsoleApp4
                     }
 
                 }
+
+                // A city that starts with its own last letter, as Анапа, is not answered with itself.
+                cities.Remove(ct);
 
                 // Random.Next(count) returns an index from 0 to count - 1, so any city in the
                 // filtered list can come back.

@@ -45,7 +45,11 @@ namespace ConsoleApp4.Tests
         [Fact]
         public void NameNotInListIsRefused()
         {
-            Assert.Equal(new[] { "Нет такого города!" }, Play("москва"));
+            Assert.Equal(new[] { "Нет такого города!", "Липецк" }, Play("москва", "Орёл"));
+            // After the message the chain goes on from the last answer, Липецк.
+            var answers = Play("Орёл", "Курск", "Калуга");
+            Assert.Equal(new[] { "Липецк", "Нет такого города!" }, answers.Take(2));
+            Assert.StartsWith("А", answers[2]);
         }
 
         [Fact]
