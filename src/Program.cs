@@ -47,7 +47,7 @@ namespace ConsoleApp4
                 CityName = Console.ReadLine();
                 // The first city has no letter to match yet, so it skips the chain check.
                 // A name not in the list is no answer to go on from: the first city is asked again.
-                NameOfCity = func(CityName, ref Variables);
+                NameOfCity = FindAnswer(CityName, ref Variables);
                 Console.WriteLine(NameOfCity);
             }
             while (CityName != null && !Variables.cities.Contains(CityName));
@@ -64,7 +64,7 @@ namespace ConsoleApp4
                 {
                    
                         // A name not in the list gets the message, and the chain goes on from the last answer.
-                        string Answer = func(CityName, ref Variables);
+                        string Answer = FindAnswer(CityName, ref Variables);
                         Console.WriteLine(Answer);
                         if (Variables.cities.Contains(CityName)) NameOfCity = Answer;
                 }
@@ -74,7 +74,7 @@ namespace ConsoleApp4
                     
                         // This branch handles an answer ending in 'ь': the player must start with
                         // the letter before the soft sign.
-                        string Answer = func(CityName, ref Variables);
+                        string Answer = FindAnswer(CityName, ref Variables);
                         Console.WriteLine(Answer);
                         if (Variables.cities.Contains(CityName)) NameOfCity = Answer;
                 }
@@ -97,7 +97,7 @@ namespace ConsoleApp4
 
         }
 
-        static string func(string ct, ref variables Variables)
+        static string FindAnswer(string ct, ref variables Variables)
         {
             // Contains is an exact, case-sensitive match, so only spellings in the list are
             // accepted. Anything else gets the message text back instead of a city.
