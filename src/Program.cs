@@ -40,15 +40,15 @@ namespace ConsoleApp4
                 "Ялта", "Якутск", "Ярославль"};
 
             string CityName;
-            string NameOfCity;
+            string LastAnswer;
             do
             {
                 Console.Write("Введите город: ");
                 CityName = Console.ReadLine();
                 // The first city has no letter to match yet, so it skips the chain check.
                 // A name not in the list is no answer to go on from: the first city is asked again.
-                NameOfCity = FindAnswer(CityName, ref Variables);
-                Console.WriteLine(NameOfCity);
+                LastAnswer = FindAnswer(CityName, ref Variables);
+                Console.WriteLine(LastAnswer);
             }
             while (CityName != null && !Variables.cities.Contains(CityName));
 
@@ -60,23 +60,23 @@ namespace ConsoleApp4
 
                 // The player's first letter is lowercased before it is compared with the last
                 // letter of the program's answer. Repeating that same answer is rejected.
-                if (CityName.Length > 0 && (Convert.ToChar(CityName.ToLower()[0]) == NameOfCity[NameOfCity.Length-1]) && (CityName != NameOfCity))
+                if (CityName.Length > 0 && (Convert.ToChar(CityName.ToLower()[0]) == LastAnswer[LastAnswer.Length-1]) && (CityName != LastAnswer))
                 {
                    
                         // A name not in the list gets the message, and the chain goes on from the last answer.
                         string Answer = FindAnswer(CityName, ref Variables);
                         Console.WriteLine(Answer);
-                        if (Variables.cities.Contains(CityName)) NameOfCity = Answer;
+                        if (Variables.cities.Contains(CityName)) LastAnswer = Answer;
                 }
 
-                else if(CityName.Length > 0 && Convert.ToChar(NameOfCity[NameOfCity.Length - 1]) == '\u044c' && Convert.ToChar(CityName.ToLower()[0]) == NameOfCity[NameOfCity.Length - 2] && CityName != NameOfCity)
+                else if(CityName.Length > 0 && Convert.ToChar(LastAnswer[LastAnswer.Length - 1]) == '\u044c' && Convert.ToChar(CityName.ToLower()[0]) == LastAnswer[LastAnswer.Length - 2] && CityName != LastAnswer)
                 {
                     
                         // This branch handles an answer ending in 'ь': the player must start with
                         // the letter before the soft sign.
                         string Answer = FindAnswer(CityName, ref Variables);
                         Console.WriteLine(Answer);
-                        if (Variables.cities.Contains(CityName)) NameOfCity = Answer;
+                        if (Variables.cities.Contains(CityName)) LastAnswer = Answer;
                 }
 
                
